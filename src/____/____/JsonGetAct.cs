@@ -1,0 +1,13 @@
+namespace 万图找码
+{
+    internal class JsonGetAct
+    {
+        public string app_id { get; set; }
+        public string is_stop { get; set; }
+        public string is_update { get; set; }
+        public string link_info { get; set; }
+
+    }
+
+
+}
