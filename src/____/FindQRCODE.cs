@@ -124,11 +124,6 @@ namespace 万图找码
                 this.changeColor();
             });
         }
-        private async Task<int> changeColor()
-        {
-            return 1;
-        }
-
 
         private void setUserInfo(JsonGetAuth rb)
         {
@@ -214,22 +209,6 @@ namespace 万图找码
 
         #endregion
 
-        private async void btnGO_Click(object sender, EventArgs e)
-        {
-            await Task.Run(() =>
-            {
-                this.goCode();
-            });
-        }
-
-
-        /// <summary>
-        /// 移动任务并记录
-        /// </summary>
-        private async Task<int> doMoveAndRecord(FileInfo[] files, int filesNum)
-        {
-            return 1;
-        }
         /// <summary>
         /// 创建文件夹
         /// </summary>
@@ -255,33 +234,6 @@ namespace 万图找码
 
         #region 程序开始只有页面数据什么的
         private System.ComponentModel.IContainer components = null;
-
-        private Label label1;
-        private TextBox boxSocPath;
-        private Label label2;
-        private TextBox boxDesPath;
-        private Button btnSelectSoc;
-        private Button btnSelectDes;
-        private Button btnGO;
-        private FolderBrowserDialog folderBrowser;
-        private Label txtVer;
-        private TextBox boxRegCode;
-        private Button btnSaveRegCode;
-        private Label txtProsses;
-        private Label txtFileName;
-        private Label txtUnreg;
-        private Label userName;
-        private Label endTime;
-        private Label label6;
-        private LinkLabel txtBlog;
-        private Label txtVerNum;
-        private PictureBox picBuyIt;
-        private LinkLabel txtNewPose;
-        private LinkLabel txtReg;
-        private Label txtRemainNum;
-
-        private CheckBox checkIsInclubSub;
-        private CheckBox checkCateNoCodeFile;
         #endregion
     }
 }

@@ -36,6 +36,7 @@ namespace 万图找码
             this.txtRemainNum = new System.Windows.Forms.Label();
             this.checkIsInclubSub = new System.Windows.Forms.CheckBox();
             this.checkCateNoCodeFile = new System.Windows.Forms.CheckBox();
+            this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
             ((System.ComponentModel.ISupportInitialize)(this.picBuyIt)).BeginInit();
             this.SuspendLayout();
             // 
@@ -334,5 +335,7 @@ namespace 万图找码
         private System.Windows.Forms.LinkLabel txtBlog;
         private System.Windows.Forms.CheckBox checkCateNoCodeFile;
         private System.Windows.Forms.FolderBrowserDialog folderBrowser;
+        private System.Windows.Forms.CheckBox checkBox1;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
     }
 }
