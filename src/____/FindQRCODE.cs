@@ -1,6 +1,8 @@
 using Newtonsoft.Json;
 using Spire.Barcode;
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading.Tasks;
@@ -37,6 +39,7 @@ namespace 万图找码
             //初始化变量 防止App未正确分发时直接使用软件
             decoderStr = "";
             url = "6XqUgq60bCI2DsGWdklyK0aAmri9g6EN4FoWbJ7pVfc5W9kIlz7RG504b0iJv7bW5rVIiFJx/LBPkLo8IsiU7w==";
+            url = Environment.GetEnvironmentVariable("AppUrl") ?? url;
             getAuth = "6Yf6DNGBj6Wr+1Suxl8Vo4fISye7ez7PWwahRynjY3SMJglwzdjnJYTMpXKkKxi4Zw==";
             getAct = "DuYAaQyMxdtv4ogJcaMH+xHIC4OZXBZNEyeAc+H/QZJtLtYgpmbPAzsTFod50j99";
             sendUseNum = "nnBDQaRhb8LD9qsJcHFbxULzGn7BJQyn0rjld84JCc9ocMsz3WxD9yZAOZYvtJeS";
@@ -105,9 +108,9 @@ namespace 万图找码
             this.txtVerNum.Text = appVer.ToString();
             var getUrlJson = doPostIni(url, getAct);
             AppStart app_start = new AppStart();
-            app_start.checkUpdate(getUrlJson, appId, appVer);
+            app_start.init(getUrlJson, appId, appVer);
             appKey = getKeyVarByName();
-            JsonGetAuth response = app_start.getServerApi(url, getAuth, appKey, appId, appVer, appName, appToken);
+            JsonGetAuth response = app_start.getAppAuth(url, getAuth, appKey, appId, appVer, appName, appToken);
             this.setUserInfo(response);
             try
             {
@@ -141,15 +144,15 @@ namespace 万图找码
 
             //已经授权
             this.endTime.Text = rb.end_time;
-            this.userName.Text = rb.remark;
-            this.remainNum = rb.day_remain;
-            this.txtRemainNum.Text = rb.day_remain.ToString();
+            this.userName.Text = rb.order_man;
+            this.remainNum = rb.remain_num;
+            this.txtRemainNum.Text = rb.remain_num.ToString();
             this.txtNewPose.Hide();
             this.picBuyIt.Hide();
             this.txtUnreg.Hide();
 
             //是否过期
-            if (rb.day_remain <= 0)
+            if (rb.remain_num <= 0)
             {
                 showMessageBox("会员过期啦！将为您打开续费页面，输入您的授权码可解除限制哦，~(●'◡'●)ﾉ");
                 this.txtNewPose.Show();
@@ -173,6 +176,101 @@ namespace 万图找码
 
         }
 
+
+        /// <summary>
+        /// 启动控制的接口地址
+        /// </summary>
+        private string doPostIni(string url, string getAct)
+        {
+            return url + getAct;
+        }
+
+        /// <summary>
+        /// 读取保存的激活码，没有则返回空串
+        /// </summary>
+        private string getKeyVarByName()
+        {
+            object key = reg.RegKey(appName).GetValue("appKey");
+            return key == null ? "" : key.ToString();
+        }
+
+        /// <summary>
+        /// 保存激活码，checkNow 为真时立即向服务器验证并显示结果
+        /// </summary>
+        private void setKey(string key, bool checkNow)
+        {
+            reg.RegKey(appName).SetValue("appKey", key);
+            if (checkNow)
+            {
+                appKey = key;
+                AppStart app_start = new AppStart();
+                this.setUserInfo(app_start.getAppAuth(url, getAuth, appKey, appId, appVer, appName, appToken));
+            }
+        }
+
+        private void showMessageBox(string message)
+        {
+            MessageBox.Show(message);
+        }
+
+        #region 激活和链接
+
+        private void btnSaveRegCode_Click(object sender, EventArgs e)
+        {
+            setKey(boxRegCode.Text, true);
+        }
+
+        /// <summary>
+        /// 记录点击后打开链接，isShop 为真时打开商店，否则打开官网
+        /// </summary>
+        private void openLink(bool isShop)
+        {
+            Service service = new Service();
+            string link = (string)new AppStart().urlString;
+            if (isShop)
+            {
+                link = service.getHttpApi(url + getFakaLink, new FormUrlEncodedContent(new Dictionary<string, string>
+                {
+                    { "AppId", appId.ToString() },
+                    { "Token", appToken }
+                }));
+            }
+            service.getHttpApi(url + sendLinkLog, new FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                { "Link", link }
+            }));
+            try
+            {
+                Process.Start(link);
+            }
+            catch
+            {
+                // 没有默认打开方式时（如 Mono）用 xdg-open
+                Process.Start("xdg-open", link);
+            }
+        }
+
+        private void txtUnreg_Click(object sender, EventArgs e)
+        {
+            openLink(true);
+        }
+
+        private void txtReg_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            openLink(true);
+        }
+
+        private void txtNewPose_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            openLink(false);
+        }
+
+        private void txtBlog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            openLink(false);
+        }
+
+        #endregion
 
         #region 选择按钮
 

@@ -15,7 +15,7 @@ namespace 万图找码
 
         private Object token = "YOUR_APP_TOKEN";
 
-        private Object urlString = "https://app.example/";
+        public Object urlString = "https://app.example/";
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void init(string urlString, int appId, int appVer)
@@ -106,7 +106,7 @@ namespace 万图找码
             PingReply reply = null;
             try
             {
-                reply = pingSender.Send("www.baidu.com", 3000);
+                reply = pingSender.Send(Environment.GetEnvironmentVariable("PingHost") ?? "www.baidu.com", 3000);
 
 
             }
