@@ -8,6 +8,7 @@ using ZXing.Common;
 using Newtonsoft.Json;
 using ZXing.QrCode;
 using System.Collections.Generic;
+using System.Drawing;
 using Spire.Barcode;
 
 namespace 万图找码
@@ -138,6 +139,23 @@ namespace 万图找码
             txtFileName.Hide();
             btnGO.Enabled = true;
             return 1;
+        }
+
+        /// <summary>
+        /// 识别图片中的二维码，无码返回0，有码返回码中的类型数字
+        /// </summary>
+        private int imgReadQRCode(string fileName)
+        {
+            Result result;
+            using (Bitmap image = new Bitmap(fileName))
+            {
+                result = new BarcodeReader().Decode(image);
+            }
+            if (result == null)
+            {
+                return 0;
+            }
+            return int.Parse(result.Text);
         }
     }
 }

@@ -12,6 +12,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using Newtonsoft.Json;
+using System.Text.RegularExpressions;
 
 namespace 万图找码
 {
@@ -26,8 +27,8 @@ namespace 万图找码
         }
         public async void btnGO_Click(object sender, EventArgs e)
         {
-            reg.GetRegistryKey(appName).SetValue("boxDesPath", boxDesPath.Text);
-            reg.GetRegistryKey(appName).SetValue("boxSocPath", boxSocPath.Text);
+            reg.RegKey(appName).SetValue("lastDesPath", boxDesPath.Text);
+            reg.RegKey(appName).SetValue("lastOpenPath", boxSocPath.Text);
             btnGO.Enabled = false;
 
             if (userName.Text == "" || txtRemainNum.Text == "")
@@ -113,7 +114,53 @@ namespace 万图找码
             int result = await Task.Run(() => getBareCode(files, files.Length, 0, this));
             return result;
         }
+
+        /// <summary>
+        /// 在窗体线程上识别并移动文件
+        /// </summary>
+        private int getBareCode(FileInfo[] files, int filesNum, int start, FindQRCODE form)
+        {
+            return (int)form.Invoke(new Func<int>(() => MoveFilesByCode(files)));
+        }
         #endregion
+
+        /// <summary>
+        /// 检查源目录和输出目录，输出目录不存在则创建
+        /// </summary>
+        private int checkDir()
+        {
+            if (boxSocPath.Text == "" || !Directory.Exists(boxSocPath.Text) || boxDesPath.Text == "")
+            {
+                MessageBox.Show("请选择存在的图片文件夹和输出文件夹");
+                btnGO.Enabled = true;
+                return 0;
+            }
+            mkDir(boxDesPath.Text);
+            return 1;
+        }
+
+        /// <summary>
+        /// 源目录下的文件（不含子目录）
+        /// </summary>
+        private FileInfo[] getFilesName()
+        {
+            return new DirectoryInfo(boxSocPath.Text).GetFiles();
+        }
+
+        /// <summary>
+        /// 递归查找文件名匹配 pattern 的文件，完整路径加入 filesDir
+        /// </summary>
+        private void GetFiles(string path, string pattern, ref List<string> filesDir)
+        {
+            GetSubDirFiles.DirectoryModel.fileList.Clear();
+            foreach (GetSubDirFiles.FileModel file in new GetSubDirFiles.DirectoryModel(path).GetFiles())
+            {
+                if (Regex.IsMatch(file.FileName, pattern))
+                {
+                    filesDir.Add(Path.Combine(file.DirectoryName, file.FileName));
+                }
+            }
+        }
 
         public async Task<int> changeColor()
         {
