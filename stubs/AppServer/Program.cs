@@ -16,7 +16,8 @@ namespace AppServer
         static void Main(string[] args)
         {
             string prefix = args[0];
-            int latest = Array.IndexOf(args, "--latest") >= 0 ? int.Parse(args[Array.IndexOf(args, "--latest") + 1]) : 7;
+            int at = Array.IndexOf(args, "--latest");
+            int latest = at >= 0 ? int.Parse(args[at + 1]) : 7;
             bool stop = Array.IndexOf(args, "--stop") >= 0;
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(prefix);
