@@ -55,7 +55,11 @@ namespace 万图找码
                 {
                     if (checkCateNoCodeFile.Checked)
                     {
-                        file.MoveTo(boxDesPath.Text + "PREFIX_NOCODE" + num.ToString() + "-" + file.Name);
+                        try
+                        {
+                            file.MoveTo(boxDesPath.Text + "PREFIX_NOCODE" + num.ToString() + "-" + file.Name);
+                        }
+                        catch (IOException) { } // 同名文件已存在时留在原处
                     }
                     continue;
                 }
@@ -64,7 +68,11 @@ namespace 万图找码
                 {
                     if (checkCateNoCodeFile.Checked)
                     {
-                        file.MoveTo(boxDesPath.Text + "PREFIX_NOCODE" + num.ToString() + "-" + file.Name);
+                        try
+                        {
+                            file.MoveTo(boxDesPath.Text + "PREFIX_NOCODE" + num.ToString() + "-" + file.Name);
+                        }
+                        catch (IOException) { } // 同名文件已存在时留在原处
                     }
                     continue;
                 }
@@ -114,8 +122,12 @@ namespace 万图找码
                 }
                 if (prefix != null)
                 {
-                    file.MoveTo(boxDesPath.Text + prefix + num.ToString() + "-" + file.Name);
-                    movedNum++;
+                    try
+                    {
+                        file.MoveTo(boxDesPath.Text + prefix + num.ToString() + "-" + file.Name);
+                        movedNum++;
+                    }
+                    catch (IOException) { } // 同名文件已存在时留在原处
                 }
                 num++;
             }

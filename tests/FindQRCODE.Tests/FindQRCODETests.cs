@@ -116,6 +116,32 @@ namespace 万图找码.Tests
         }
 
         [Fact]
+        public void GoLeavesAnImageWhoseNewNameIsTakenAndFinishesTheRun()
+        {
+            string soc = Path.Combine(root, "FILTER_1");
+            string des = Path.Combine(root, "des") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(Path.Combine(soc, "a"));
+            Directory.CreateDirectory(des);
+            // The top folder's files come first: one.png gets number 0, the uncoded images in a number 1.
+            Image("1", Path.Combine(soc, "one.png"));
+            Image(null, Path.Combine(soc, "a", "blank.png"));
+            Image("hello", Path.Combine(soc, "a", "hello.png"));
+            string[] taken = { des + "PREFIX_10-one.png", des + "PREFIX_NOCODE1-blank.png", des + "PREFIX_NOCODE1-hello.png" };
+            foreach (string name in taken) File.WriteAllText(name, "kept");
+            using (FindQRCODE form = Start(soc, des))
+            {
+                ((CheckBox)form.Controls["checkIsInclubSub"]).Checked = true;
+                ((CheckBox)form.Controls["checkCateNoCodeFile"]).Checked = true;
+                form.btnGO_Click(null, EventArgs.Empty);
+                Wait(() => messages.Contains("MESSAGE_1"));
+                Assert.All(taken, name => Assert.Equal("kept", File.ReadAllText(name)));
+                Assert.Equal(3, Directory.GetFiles(soc, "*.png", SearchOption.AllDirectories).Length);
+                Assert.EndsWith(" KEY_7=3", standIn.Last("usage report"));
+                Assert.True(form.Controls["btnGO"].Enabled);
+            }
+        }
+
+        [Fact]
         public void GoWithAnEmptySourceSaysSoAndMovesNothing()
         {
             string des = Path.Combine(root, "des") + Path.DirectorySeparatorChar;
