@@ -148,14 +148,14 @@ namespace 万图找码
         }
 
         /// <summary>
-        /// 递归查找文件名匹配 pattern 的文件，完整路径加入 filesDir
+        /// 递归查找文件名匹配 pattern（不分大小写）的文件，完整路径加入 filesDir
         /// </summary>
         private void GetFiles(string path, string pattern, ref List<string> filesDir)
         {
             GetSubDirFiles.DirectoryModel.fileList.Clear();
             foreach (GetSubDirFiles.FileModel file in new GetSubDirFiles.DirectoryModel(path).GetFiles())
             {
-                if (Regex.IsMatch(file.FileName, pattern))
+                if (Regex.IsMatch(file.FileName, pattern, RegexOptions.IgnoreCase))
                 {
                     filesDir.Add(Path.Combine(file.DirectoryName, file.FileName));
                 }

@@ -104,13 +104,13 @@ namespace 万图找码.Tests
             string des = Path.Combine(root, "des") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(Path.Combine(soc, "a", "b"));
             Image("3", Path.Combine(soc, "top.png"));
-            Image("11", Path.Combine(soc, "a", "b", "deep.png"));
+            Image("11", Path.Combine(soc, "a", "b", "deep.PNG"));
             using (FindQRCODE form = Start(soc, des))
             {
                 ((CheckBox)form.Controls["checkIsInclubSub"]).Checked = true;
                 form.btnGO_Click(null, EventArgs.Empty);
                 Wait(() => messages.Contains("MESSAGE_1"));
-                AssertMoved(des, @"PREFIX_11\d+-deep\.png", @"PREFIX_3\d+-top\.png");
+                AssertMoved(des, @"PREFIX_11\d+-deep\.PNG", @"PREFIX_3\d+-top\.png");
                 Assert.EndsWith(" KEY_7=2", standIn.Last("usage report"));
             }
         }
