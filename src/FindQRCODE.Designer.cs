@@ -300,8 +300,8 @@ namespace 万图找码
             this.Name = "FindQRCODE";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "WPS万图找码";
-            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.boxSocPath_DragDrop);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.Form1_DragEnter_1);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.FindQRCODE_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.FindQRCODE_DragEnter);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.picBuyIt)).EndInit();
             this.ResumeLayout(false);

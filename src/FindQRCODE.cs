@@ -71,7 +71,7 @@ namespace 万图找码
 
 
 
-        private void boxSocPath_DragDrop(object sender, DragEventArgs e)
+        private void FindQRCODE_DragDrop(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop) == true)
             {
@@ -87,7 +87,7 @@ namespace 万图找码
             }
         }
 
-        private void Form1_DragEnter_1(object sender, DragEventArgs e)
+        private void FindQRCODE_DragEnter(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
