@@ -22,7 +22,7 @@ namespace 万图找码
         {
             if (checkBox1.Checked)
             {
-                int N = await changeColor();
+                await changeColor();
             }
         }
         public async void btnGO_Click(object sender, EventArgs e)
@@ -111,8 +111,7 @@ namespace 万图找码
         {
             txtProsses.Show();
             txtFileName.Show();
-            int result = await Task.Run(() => getBareCode(files, files.Length, 0, this));
-            return result;
+            return await Task.Run(() => getBareCode(files, files.Length, 0, this));
         }
 
         /// <summary>
@@ -165,7 +164,7 @@ namespace 万图找码
         public async Task<int> changeColor()
         {
             //修改二维码颜色
-            int result = await Task.Run(() =>
+            return await Task.Run(() =>
             {
                 if (!backgroundWorker1.IsBusy)
                 {
@@ -173,7 +172,6 @@ namespace 万图找码
                 }//执行工作线程
                 return 0;
             });
-            return result;
         }
     }
 }
